@@ -3,7 +3,7 @@ using UnityEngine;
 public class Accelerator : MonoBehaviour
 {
 	public float xVelocity;
-	public float yVelocity = (13f/2f);	// 13/2
+	public float yVelocity = 6.5f;
 
 	public Transform visual;	// anim tween target
 
@@ -45,7 +45,7 @@ public class Accelerator : MonoBehaviour
 		temprb.AddForce(new Vector3(newspeedx, newspeedy, 0), ForceMode.VelocityChange);
 
 		float scaleAmount = 1.05f;
-		float duration = 0.33333334f;
+		float duration = 1f/3f;
 		Vector3 scaleTarget = new Vector3(scaleAmount, scaleAmount, scaleAmount);
 		TweenConfig tc = new TweenConfig();
 		tc.setEaseType(EaseType.QuartOut);
