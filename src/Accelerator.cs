@@ -21,11 +21,9 @@ public class Accelerator : MonoBehaviour
 		float velAmount = xVelocity*xVelocity + yVelocity*yVelocity;
 		float newspeedx = 0f;
 		float newspeedy = 0f;
-		float speed1x;
-		float speed1y;
 
-		speed1x = xVelocity!=0 ? temprb.velocity.x : 0f;
-		speed1y = yVelocity!=0 ? temprb.velocity.y : 0f;
+		float speed1x = xVelocity!=0 ? temprb.velocity.x : 0f;
+		float speed1y = yVelocity!=0 ? temprb.velocity.y : 0f;
 
 		float speed1sum = speed1x*speed1x + speed1y*speed1y;
 		if(speed1sum > velAmount)
