@@ -18,15 +18,15 @@ public class Accelerator : MonoBehaviour
 		// Boost only if the body is not already faster than the pad, comparing squared speeds over
 		// the axes the pad sets. With yVelocity 6.5 the limit is 42.25, so rising at 7 (49) gets
 		// no boost.
-		float velAmount = xVelocity*xVelocity + yVelocity*yVelocity;
+		float padSpeedSquared = xVelocity*xVelocity + yVelocity*yVelocity;
 		float newspeedx = 0f;
 		float newspeedy = 0f;
 
-		float speed1x = xVelocity!=0 ? temprb.velocity.x : 0f;
-		float speed1y = yVelocity!=0 ? temprb.velocity.y : 0f;
+		float bodySpeedX = xVelocity!=0 ? temprb.velocity.x : 0f;
+		float bodySpeedY = yVelocity!=0 ? temprb.velocity.y : 0f;
 
-		float speed1sum = speed1x*speed1x + speed1y*speed1y;
-		if(speed1sum > velAmount)
+		float bodySpeedSquared = bodySpeedX*bodySpeedX + bodySpeedY*bodySpeedY;
+		if(bodySpeedSquared > padSpeedSquared)
 		{
 			audio.PlayOneShot(noAccelSound);
 			return;
