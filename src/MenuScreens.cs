@@ -124,7 +124,6 @@ public class MenuScreens : MonoBehaviour
 		}
 
 		GUILayout.Space(40);
-		GUI.skin.label.fontSize = 10;
 		GUI.skin.label.fontSize = 12;
 		GUI.skin.button.fontSize = 12;
 		if (GUILayout.Button("Check out www.gamestudio.example"))
